@@ -69,8 +69,8 @@ namespace PrilaTia.DynamicBinder
 			{
 				// Using the Activator class, create instance.
 				InstanceBinder i = new InstanceBinder( asm.CreateInstance(InstanceType, true) );
-				// The args must match a constructor's signature, or binding fails and the inner
-				// exception is rethrown.
+				// The instance is then replaced by the one that the constructor matching the args
+				// builds.
 				i.Constructor(args);
 				return i;
 			}

@@ -32,7 +32,7 @@ namespace PrilaTia.DynamicBinder
 		/// <param name="args">Argument array</param>
 		public void Constructor(params object[] args)
 		{
-			t.InvokeMember(null,
+			Instance = t.InvokeMember(null,
 				BindingFlags.NonPublic|BindingFlags.CreateInstance|BindingFlags.Instance|BindingFlags.Public,
 				null, null, args);
 		}
