@@ -42,8 +42,11 @@ namespace SIMS.Processes
 		public ArrayList GetStudents(string status, string surname, string forename, string registrationGroup,
 			string yearGroup, string tier, string house, DateTime date, bool current)
 		{
-			return new ArrayList(Database.Current.Records("Student")
-				.Where(r => Database.Like(status, "On Roll") && Database.Like(surname, r[3]) && Database.Like(forename, r[2])
+			Database database = Database.Current;
+			if (!Database.Like(status, "On Roll"))
+				return new ArrayList();
+			return new ArrayList(database.Records("Student")
+				.Where(r => Database.Like(surname, r[3]) && Database.Like(forename, r[2])
 					&& Database.Like(registrationGroup, r[7]) && Database.Like(yearGroup, r[6]) && Database.Like(tier, r[5]))
 				.Select(r => new Student(r)).ToArray());
 		}
