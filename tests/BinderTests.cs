@@ -16,10 +16,13 @@ namespace Tests
 		private static int secret = 3;
 		private static string Label { get; set; }
 
-		public Thing() { }
+		public static int Built;
+
+		public Thing() { Built++; }
 
 		public Thing(string name, int count)
 		{
+			Built++;
 			Name = name;
 			Count = count;
 		}
@@ -30,6 +33,12 @@ namespace Tests
 	}
 
 	public class Grandchild : Thing { }
+
+	public class Sized
+	{
+		public int Size;
+		public Sized(int size) { Size = size; }
+	}
 
 	public class Broken
 	{
@@ -45,15 +54,23 @@ namespace Tests
 		[Fact]
 		public void CreatesInstancesByPathWithAndWithoutConstructorArguments()
 		{
+			int before = Thing.Built;
 			AssemblyBinder byPath = new AssemblyBinder(typeof(Thing).Assembly.Location);
 			Assert.Equal("none", ((Thing)byPath.CreateInstance("Tests.Thing").BoundInstance).Name);
 
 			Thing built = (Thing)binder.CreateInstance("Tests.Thing", "pens", 4).BoundInstance;
 			Assert.Equal("pens", built.Name);
 			Assert.Equal(4, built.Count);
+			// Each overload runs one constructor, once.
+			Assert.Equal(before + 2, Thing.Built);
+			Assert.Equal(3, ((Sized)binder.CreateInstance("Tests.Sized", 3).BoundInstance).Size);
 
 			// The constructor's own exception comes out, not reflection's wrapper.
 			Assert.Equal("broken", Assert.Throws<InvalidOperationException>(() => binder.CreateInstance("Tests.Broken")).Message);
+			// Other errors come out as they are.
+			Assert.Throws<TypeLoadException>(() => binder.CreateInstance("Tests.Missing"));
+			Assert.Throws<TypeLoadException>(() => binder.CreateInstance("Tests.Missing", 1));
+			Assert.Throws<MissingMethodException>(() => binder.CreateInstance("Tests.Sized"));
 		}
 
 		[Fact]
@@ -88,6 +105,7 @@ namespace Tests
 			Assert.Null(binder.GetType("Tests.Missing"));
 			Assert.Equal(typeof(Colour), binder.GetEnum("Tests.Colour"));
 			Assert.Null(binder.GetEnum("Tests.Thing"));
+			Assert.Null(binder.GetEnum("Tests.Missing"));
 		}
 	}
 }

@@ -50,6 +50,9 @@ namespace Tests
 		private void LogIn()
 		{
 			Press("m_nextButton");
+			// Next before logging in keeps the login page.
+			Press("m_nextButton");
+			Assert.NotNull(wizard.login.Parent);
 			wizard.login.txtUsername.Text = "admin";
 			wizard.login.txtPassword.Text = "letmein";
 			wizard.login.btnLogin.PerformClick();

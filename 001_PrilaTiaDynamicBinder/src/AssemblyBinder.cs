@@ -38,17 +38,18 @@ namespace PrilaTia.DynamicBinder
 		public InstanceBinder CreateInstance(string InstanceType)
 		{
 			// Reflection wraps any exception thrown inside a constructor, so the inner one is
-			// rethrown to show the constructor's own error.
+			// rethrown to show the constructor's own error. Other errors, such as an unknown type
+			// name, come out as they are.
 			try
 			{
-				  // Using the Activator class, create instance.
-				  InstanceBinder i = new InstanceBinder( asm.CreateInstance(InstanceType, true) );
-				  // Runs the parameterless constructor through InstanceBinder after the object was
-				  // already created.
+				  // An uninitialized object of the type only gives the binder its type.
+				  InstanceBinder i = new InstanceBinder( System.Runtime.Serialization.FormatterServices.GetUninitializedObject(asm.GetType(InstanceType, true, true)) );
+				  // The parameterless constructor then builds the instance that is kept, so it runs
+				  // once.
 				  i.Constructor();
 				  return i;
 			}
-			catch(Exception x)
+			catch(TargetInvocationException x)
 			{
 				throw x.InnerException;
 			}
@@ -67,14 +68,14 @@ namespace PrilaTia.DynamicBinder
 			// overload.
 			try
 			{
-				// Using the Activator class, create instance.
-				InstanceBinder i = new InstanceBinder( asm.CreateInstance(InstanceType, true) );
+				// An uninitialized object of the type only gives the binder its type.
+				InstanceBinder i = new InstanceBinder( System.Runtime.Serialization.FormatterServices.GetUninitializedObject(asm.GetType(InstanceType, true, true)) );
 				// The instance is then replaced by the one that the constructor matching the args
 				// builds.
 				i.Constructor(args);
 				return i;
 			}
-			catch(Exception x)
+			catch(TargetInvocationException x)
 			{
 				throw x.InnerException;
 			}
@@ -202,9 +203,9 @@ namespace PrilaTia.DynamicBinder
 		/// <returns>Specified enum type</returns>
 		public Type GetEnum(string EnumName)
 		{
-			// Only enum types are returned; any other type found under the name yields null.
+			// Only enum types are returned; an unknown name or any other type yields null.
 			Type t = asm.GetType( EnumName );
-			if(t.IsEnum == false)
+			if(t == null || t.IsEnum == false)
 				return null;
 			return t;
 		}

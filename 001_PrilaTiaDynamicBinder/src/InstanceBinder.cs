@@ -42,7 +42,7 @@ namespace PrilaTia.DynamicBinder
 		/// </summary>
 		public void Constructor()
 		{
-			t.InvokeMember(null,
+			Instance = t.InvokeMember(null,
 				BindingFlags.NonPublic|BindingFlags.CreateInstance|BindingFlags.Instance|BindingFlags.Public,
 				null, null, null);
 		}

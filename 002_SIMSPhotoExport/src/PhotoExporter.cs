@@ -200,8 +200,8 @@ namespace SIMSPhotoExport
 					login.SetLoginCallback(new LoginCallback(DoLogin));
 					SetCurrentPage(login);
 					SetAvailableButtons(WizardButtons.cancel | WizardButtons.back | WizardButtons.next);
-					// Once logged in, Next stays off on the login page. Otherwise the login
-					// callback decides when the user may move on.
+					// Next stays on under these flags, but on the login page it leads on only once
+					// the login callback has logged the user in.
 					if(loggedIn)
 					{
 						SetAvailableButtons(WizardButtons.cancel | WizardButtons.back);
@@ -210,6 +210,8 @@ namespace SIMSPhotoExport
 
 					break;
 				case "photoLogin":
+					if(!loggedIn)
+						break;
 					SetCurrentPage(mode);
 					SetAvailableButtons(WizardButtons.cancel | WizardButtons.back);
 					break;
@@ -369,7 +371,9 @@ namespace SIMSPhotoExport
 			{
 				if(font.Size-1 < 4)
 					throw new Exception("Branding Text could not fit on photo.");
-				font = new Font("Comic Sans MS",font.Size-1,FontStyle.Bold);
+				Font smaller = new Font("Comic Sans MS",font.Size-1,FontStyle.Bold);
+				font.Dispose();
+				font = smaller;
 			}
 			// xPos holds the measured width of the first line when the loop ends, so this turns it
 			// into a left offset that centres the line. xPos is then reused as the centred offset
@@ -392,6 +396,9 @@ namespace SIMSPhotoExport
 				font, 
 				sb, 
 				new RectangleF(new PointF(xPos,yPos2),new SizeF(i.Size.Width,i.Size.Height)));
+			font.Dispose();
+			sb.Dispose();
+			g.Dispose();
 			
 			// The watermark is drawn onto the image that was passed in, not onto a copy, so the
 			// caller's photo object is altered.
