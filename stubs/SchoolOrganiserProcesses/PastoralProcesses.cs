@@ -37,10 +37,6 @@ namespace SIMS.Processes
 
 	public class MaintainPastoralMemberships
 	{
-		public MaintainPastoralMemberships()
-		{
-		}
-
 		public MaintainPastoralMemberships(DateTime effectiveDate)
 		{
 		}
