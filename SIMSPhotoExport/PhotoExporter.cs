@@ -417,19 +417,19 @@ namespace SIMSPhotoExport
 				past.SelectedPeople.Nodes.Clear();
 
 				InstanceBinder school = new PrilaTia.DynamicBinder.InstanceBinder (Cache.GetStaticField ("SIMS.Entities.Cache","CurrentSchool"));
-				TreeNode schoolNode = (TreeNode)new TreeNode(school.GetProperty("SchoolName").ToString());
+				TreeNode schoolNode = new TreeNode(school.GetProperty("SchoolName").ToString());
 				past.SelectedPeople.Nodes.Add(schoolNode);
 
 				foreach(object o in (System.Collections.IEnumerable)pastoral.GetProperty("Tiers"))
 				{
 					InstanceBinder pt = new InstanceBinder(o);
-					TreeNode ptNode = (TreeNode)new TreeNode(pt.GetProperty("Description").ToString());
+					TreeNode ptNode = new TreeNode(pt.GetProperty("Description").ToString());
 
 					
 					foreach(object py in (System.Collections.IEnumerable)pt.GetProperty("PastoralYears"))
 					{
 						InstanceBinder pyInst = new InstanceBinder(py);
-						TreeNode pyNode = (TreeNode)new TreeNode(py.ToString());
+						TreeNode pyNode = new TreeNode(py.ToString());
 
 						// Backslashes and forward slashes are swapped for " + " so the year text
 						// cannot split into extra folders when it is used in a hierarchical export
@@ -440,7 +440,7 @@ namespace SIMSPhotoExport
 						foreach(object rg in (System.Collections.IEnumerable)pyInst.GetProperty("RegistrationGroups"))
 						{
 							InstanceBinder rgInst = new InstanceBinder(rg);
-							TreeNode rgNode = (TreeNode)new TreeNode(rgInst.GetProperty("Description").ToString().Replace("/",", "));
+							TreeNode rgNode = new TreeNode(rgInst.GetProperty("Description").ToString().Replace("/",", "));
 							rgNode.Tag=rg;
 							pyNode.Nodes.Add(rgNode);
 
@@ -466,8 +466,8 @@ namespace SIMSPhotoExport
 			// The progress maximum is the number of checked registration groups, not the number of
 			// pupils. parseStudentPhoto advances the bar once per group, so the two counts must
 			// stay in step.
-			exporting.Progress.Maximum = countTerminalNodes((TreeNode)past.SelectedPeople.Nodes[0],"RegistrationGroup");
-			recursiveExport((TreeNode)past.SelectedPeople.Nodes[0]);
+			exporting.Progress.Maximum = countTerminalNodes(past.SelectedPeople.Nodes[0],"RegistrationGroup");
+			recursiveExport(past.SelectedPeople.Nodes[0]);
 		}
 
 		private void exportStaff()
@@ -523,13 +523,13 @@ namespace SIMSPhotoExport
 		{
 			InstanceBinder baseCollection = SchoolOrgEntities.CreateInstance("SIMS.Entities.BaseGroupCollection");
 			ArrayList x = new ArrayList();
-			InstanceBinder memberships = (InstanceBinder)SchoolOrg.CreateInstance("SIMS.Processes.MaintainPastoralMemberships",DateTime.Now);
+			InstanceBinder memberships = SchoolOrg.CreateInstance("SIMS.Processes.MaintainPastoralMemberships",DateTime.Now);
 			memberships.CallMethod("Load",node.Tag,baseCollection.BoundInstance);
 			foreach(object o in (System.Collections.IEnumerable)memberships.GetProperty("AllMemberships"))
 			{
 				InstanceBinder member = new InstanceBinder(o);
 				
-				InstanceBinder student = (InstanceBinder)Student.CreateInstance("SIMS.Processes.EditStudentInformationReadOnly");
+				InstanceBinder student = Student.CreateInstance("SIMS.Processes.EditStudentInformationReadOnly");
 				student.CallMethod("Load",member.GetProperty("StudentSummary"),System.DateTime.Now);
 
 				x.Add(student.GetProperty("Student"));
@@ -541,7 +541,7 @@ namespace SIMSPhotoExport
 		private object getStudentsByMembershipFast(TreeNode node)
 		{
 			InstanceBinder group = new InstanceBinder(node.Tag);
-			InstanceBinder sbp = (InstanceBinder)Student.CreateInstance("SIMS.Processes.StudentBrowseProcess");
+			InstanceBinder sbp = Student.CreateInstance("SIMS.Processes.StudentBrowseProcess");
 			return sbp.CallMethod("GetStudents","On Roll","%","%",group.GetProperty("Description"),"%","%","%",DateTime.Now,true);
 		}
 
