@@ -146,8 +146,8 @@ namespace SIMSPhotoExport
 				// This sets a new DatabaseMode on the cached current database once the login has
 				// succeeded.
 				InstanceBinder currentDB = new PrilaTia.DynamicBinder.InstanceBinder (Cache.GetStaticField ("SIMS.Entities.Cache","CurrentDatabase"));
-				InstanceBinder mode = Cache.CreateInstance ("SIMS.Entities.DatabaseMode");
-				currentDB.SetProperty ("DatabaseMode",mode.BoundInstance);
+				InstanceBinder databaseMode = Cache.CreateInstance ("SIMS.Entities.DatabaseMode");
+				currentDB.SetProperty ("DatabaseMode",databaseMode.BoundInstance);
 
 				loggedIn=true;
 			}
@@ -166,8 +166,8 @@ namespace SIMSPhotoExport
 			{
 				// The install folder of the .NET client is read from sims.ini in the Windows
 				// folder, and every assembly below is loaded from that folder.
-				string windir = System.IO.Path.Combine(Environment.GetEnvironmentVariable("windir"),"sims.ini");
-				string netDir = ManagedINI.INIManager.ReadKey("Setup","SIMSDotNetDirectory",windir);
+				string simsIni = System.IO.Path.Combine(Environment.GetEnvironmentVariable("windir"),"sims.ini");
+				string netDir = ManagedINI.INIManager.ReadKey("Setup","SIMSDotNetDirectory",simsIni);
 				
 				Cache = new AssemblyBinder (System.IO.Path.Combine(netDir , "cache.dll"));
 				Login = new AssemblyBinder (System.IO.Path.Combine(netDir , "loginprocesses.dll"));
@@ -363,11 +363,11 @@ namespace SIMSPhotoExport
 			SolidBrush sb = new SolidBrush(Color.FromArgb(70,255,255,255));
 			Font font = new Font("Comic Sans MS",15,FontStyle.Bold);
 				
-			float xPos;	// X position for screen centered message
+			float xPos2;	// X position of the centred second line
 			// Shrinks the font one point at a time until the first line fits within 90% of the
 			// photo width, and gives up below 4 points. The second line reuses that font size, so
 			// it is centred but its width is never checked.
-			while((xPos=g.MeasureString(message,font).Width)>i.Width*0.9)
+			while((xPos2=g.MeasureString(message,font).Width)>i.Width*0.9)
 			{
 				if(font.Size-1 < 4)
 					throw new Exception("Branding Text could not fit on photo.");
@@ -375,12 +375,12 @@ namespace SIMSPhotoExport
 				font.Dispose();
 				font = smaller;
 			}
-			// xPos holds the measured width of the first line when the loop ends, so this turns it
-			// into a left offset that centres the line. xPos is then reused as the centred offset
+			// xPos2 holds the measured width of the first line when the loop ends, so this turns it
+			// into a left offset that centres the line. xPos2 is then reused as the centred offset
 			// of the second line. For example, a 200px wide photo with a 150px line gives an
 			// offset of 25.
-			float xPos2 = (i.Width - xPos)/2;
-			xPos = (i.Width - g.MeasureString(message2,font).Width)/2;
+			float xPos = (i.Width - xPos2)/2;
+			xPos2 = (i.Width - g.MeasureString(message2,font).Width)/2;
 				
 			// The text starts two thirds of the way down the photo, so 300px height gives 200. The
 			// second line sits a fixed 18px lower, whatever the font size.
@@ -391,11 +391,11 @@ namespace SIMSPhotoExport
 			g.DrawString(message, 
 				font, 
 				sb, 
-				new RectangleF(new PointF(xPos2,yPos),new SizeF(i.Size.Width,i.Size.Height)));
+				new RectangleF(new PointF(xPos,yPos),new SizeF(i.Size.Width,i.Size.Height)));
 			g.DrawString(message2, 
 				font, 
 				sb, 
-				new RectangleF(new PointF(xPos,yPos2),new SizeF(i.Size.Width,i.Size.Height)));
+				new RectangleF(new PointF(xPos2,yPos2),new SizeF(i.Size.Width,i.Size.Height)));
 			font.Dispose();
 			sb.Dispose();
 			g.Dispose();
@@ -522,7 +522,7 @@ namespace SIMSPhotoExport
 		private object getStudentsByMembershipNormal(TreeNode node)
 		{
 			InstanceBinder baseCollection = SchoolOrgEntities.CreateInstance("SIMS.Entities.BaseGroupCollection");
-			ArrayList x = new ArrayList();
+			ArrayList students = new ArrayList();
 			InstanceBinder memberships = SchoolOrg.CreateInstance("SIMS.Processes.MaintainPastoralMemberships",DateTime.Now);
 			memberships.CallMethod("Load",node.Tag,baseCollection.BoundInstance);
 			foreach(object o in (System.Collections.IEnumerable)memberships.GetProperty("AllMemberships"))
@@ -532,10 +532,10 @@ namespace SIMSPhotoExport
 				InstanceBinder student = Student.CreateInstance("SIMS.Processes.EditStudentInformationReadOnly");
 				student.CallMethod("Load",member.GetProperty("StudentSummary"),System.DateTime.Now);
 
-				x.Add(student.GetProperty("Student"));
+				students.Add(student.GetProperty("Student"));
 			}
 
-			return x;
+			return students;
 		}
 
 		private object getStudentsByMembershipFast(TreeNode node)
@@ -567,11 +567,11 @@ namespace SIMSPhotoExport
 				
 				
 				string ChosenName = student.GetProperty("ChosenFullName").ToString();
-				Image s2 = (Image)student.GetProperty("Photo");
+				Image photo = (Image)student.GetProperty("Photo");
 				// The extension comes from ImageFormat.ToString(), such as "Jpeg" or "Png", and it
 				// must match the format passed to Image.Save.
 				path=path+"."+((System.Drawing.Imaging.ImageFormat)mode.Format.Items[mode.Format.SelectedIndex]).ToString();
-				savePhoto(s2,path,ChosenName);
+				savePhoto(photo,path,ChosenName);
 				
 			}
 			exporting.Progress.Value+=1;
